@@ -14,9 +14,7 @@ public static class Program
 	public static void Main()
 	{
 		Application.quitting += () => quit = true;
-		GameScene.Register();
-		Engine.LoadScene(GameScene.Index);
-		Engine.Step(Frame);
+		Start();
 		string line;
 		while (!quit && (line = Console.ReadLine()) != null)
 		{
@@ -27,6 +25,14 @@ public static class Program
 			string error = Run(words[0], words.Length > 1 ? words[1].Trim() : "");
 			if (error != null) Console.WriteLine(error);
 		}
+	}
+
+	/// <summary>What the Unity player does when the game starts: scene 1 is built and its first frame runs.</summary>
+	public static void Start()
+	{
+		GameScene.Register();
+		Engine.LoadScene(GameScene.Index);
+		Engine.Step(Frame);
 	}
 
 	/// <summary>Carries out one command; returns what was wrong with it, or null.</summary>
@@ -125,7 +131,8 @@ public static class Program
 		HUD hud = HUD.hud;
 		if (hud)
 		{
-			GameObject[] screens = { hud.MenuCanvas, hud.HudCanvas, hud.PauseCanvas, hud.GameOverCanvas, hud.SaveMeCanvas, hud.NoCoinObj, hud.BuyScreen, hud.InfoScreen, hud.TutorialScreen, hud.ExitScreen, hud.InGameTutorialScreen, hud._goPanel };
+			GameObject[] screens = { hud.MenuCanvas, hud.HudCanvas, hud.PauseCanvas, hud.GameOverCanvas, hud.SaveMeCanvas, hud.NoCoinObj, hud.BuyScreen, hud.InfoScreen, hud.TutorialScreen, hud.ExitScreen, hud.InGameTutorialScreen, hud._goPanel,
+				Player.player ? Player.player.SwipeLeftTutor : null, Player.player ? Player.player.SwiptRightTutor : null };
 			Console.WriteLine("screens: " + string.Join(", ", screens.Where(s => s && s.activeInHierarchy).Select(s => s.name)));
 		}
 		foreach (Text text in UnityEngine.Object.FindObjectsOfType<Text>())

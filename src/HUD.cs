@@ -1897,7 +1897,7 @@ public class HUD : MonoBehaviour
 
                 // The congrats image shows only if it has not been shown before and the world was
                 // not unlocked with diamonds.
-                if(PlayerPrefs.GetInt("congrats1") == 0 && PlayerPrefs.GetInt("diamondworld1")==0)
+                if(PlayerPrefs.GetInt("congrats1") == 0 && PlayerPrefs.GetInt("diamondworld_1")==0)
                 {
                     _Congrats_Img.GetComponent<Image>().enabled = true;
                     PlayerPrefs.SetInt("congrats1", 1);
@@ -1920,7 +1920,7 @@ public class HUD : MonoBehaviour
 
                 FlurryAnalytics.Instance.LogEvent("World 3 Unlocked with Score");
 
-                if (PlayerPrefs.GetInt("congrats2") == 0 && PlayerPrefs.GetInt("diamondworld2") == 0)
+                if (PlayerPrefs.GetInt("congrats2") == 0 && PlayerPrefs.GetInt("diamondworld_2") == 0)
                 {
                     _Congrats_Img.GetComponent<Image>().enabled = true;
                     PlayerPrefs.SetInt("congrats2", 1);
@@ -1943,7 +1943,7 @@ public class HUD : MonoBehaviour
 
                 FlurryAnalytics.Instance.LogEvent("World 4 Unlocked with Score");
 
-                if (PlayerPrefs.GetInt("congrats3") == 0 && PlayerPrefs.GetInt("diamondworld3") == 0)
+                if (PlayerPrefs.GetInt("congrats3") == 0 && PlayerPrefs.GetInt("diamondworld_3") == 0)
                 {
                     _Congrats_Img.GetComponent<Image>().enabled = true;
                     PlayerPrefs.SetInt("congrats3", 1);
@@ -1963,7 +1963,7 @@ public class HUD : MonoBehaviour
                 ScoreToUnlock = true;
                 FlurryAnalytics.Instance.LogEvent("World 5 Unlocked with Score");
 
-                if (PlayerPrefs.GetInt("congrats4") == 0 && PlayerPrefs.GetInt("diamondworld4") == 0)
+                if (PlayerPrefs.GetInt("congrats4") == 0 && PlayerPrefs.GetInt("diamondworld_4") == 0)
                 {
                     _Congrats_Img.GetComponent<Image>().enabled = true;
                     PlayerPrefs.SetInt("congrats4", 1);
@@ -1984,7 +1984,7 @@ public class HUD : MonoBehaviour
                 ScoreToUnlock = true;
                 FlurryAnalytics.Instance.LogEvent("World 6 Unlocked with Score");
 
-                if (PlayerPrefs.GetInt("congrats5") == 0 && PlayerPrefs.GetInt("diamondworld5") == 0)
+                if (PlayerPrefs.GetInt("congrats5") == 0 && PlayerPrefs.GetInt("diamondworld_5") == 0)
                 {
                     _Congrats_Img.GetComponent<Image>().enabled = true;
                     PlayerPrefs.SetInt("congrats5", 1);
@@ -2205,7 +2205,8 @@ public class HUD : MonoBehaviour
 
     /// <summary>
     /// The switch reads the field i, which NextArrow or PreviousArrow set to the target world.
-    /// Exactly one of the 1st to 5th flags is left at 1, and the unlock cost labels are filled in.
+    /// Exactly one of the 1st to 5th flags is left at 1, and the unlock cost labels are filled in;
+    /// the diamond price shown is stored where DiamondCount reads it.
     /// </summary>
     void ShowScoreDiamonds()
     {
@@ -2221,6 +2222,7 @@ public class HUD : MonoBehaviour
 
                 scoreText_Unlock.text = "500";
                 diamondText_Unlock.text = "400";
+                PlayerPrefs.SetInt("Diamonds_100", 400);
                 break;
             case 2:
                 PlayerPrefs.SetInt("2nd", 1);
@@ -2230,6 +2232,7 @@ public class HUD : MonoBehaviour
                 PlayerPrefs.SetInt("5th", 0);
                 scoreText_Unlock.text = "1500";
                 diamondText_Unlock.text = "1000";
+                PlayerPrefs.SetInt("Diamonds_200", 1000);
                 
                 break;
             case 3:
@@ -2240,6 +2243,7 @@ public class HUD : MonoBehaviour
                 PlayerPrefs.SetInt("1st", 0);
                 scoreText_Unlock.text = "2500";
                 diamondText_Unlock.text = "1500";
+                PlayerPrefs.SetInt("Diamonds_400", 1500);
                 break;
             case 4:
                 PlayerPrefs.SetInt("2nd", 0);
@@ -2249,6 +2253,7 @@ public class HUD : MonoBehaviour
                 PlayerPrefs.SetInt("4th", 1);
                 scoreText_Unlock.text = "3500";
                 diamondText_Unlock.text = "2500";
+                PlayerPrefs.SetInt("Diamonds_600", 2500);
                 break;
             case 5:
                 _NextArrow.SetActive(false);
@@ -2259,6 +2264,7 @@ public class HUD : MonoBehaviour
                 PlayerPrefs.SetInt("1st", 0);
                 scoreText_Unlock.text = "4500";
                 diamondText_Unlock.text = "3500";
+                PlayerPrefs.SetInt("Diamonds_800", 3500);
                 
                 break;
             case 6:

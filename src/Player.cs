@@ -547,6 +547,7 @@ public class Player : MonoBehaviour {
 			storeClousData = true;
 			showAds = PlayerPrefs.GetInt ("ShowAdsCount");
 			showAds++;
+			PlayerPrefs.SetInt ("ShowAdsCount", showAds);
 			GamePlay.gamePlay.GameOverColldierObj.GetComponent<BoxCollider> ().enabled = false;
 			// Ads Checking
 			if (showAds >= 5 && PlayerPrefs.GetInt ("Ads") == 0) 

@@ -1,5 +1,6 @@
 // A plain stand-in for the Google Play store billing: the products and their prices are plain
-// data, and every purchase is answered unpaid unless a test has approved it.
+// data, and every purchase is answered unpaid unless a test has approved it. What is owned lives on
+// a singleton kept across scene loads.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -10,7 +11,7 @@ public class StoreProduct
 	public string Price;	// the price text the store shows, e.g. "$0.99"
 }
 
-public static class StoreBilling
+public class StoreBilling : SA.Pattern.Singleton<StoreBilling>
 {
 	static readonly Dictionary<string, string> Prices = new Dictionary<string, string>
 	{
@@ -20,13 +21,13 @@ public static class StoreBilling
 		{ "diamonds_12000", "$3.99" },
 	};
 
-	static readonly HashSet<string> Owned = new HashSet<string>();
-	static bool _approveNext;
+	readonly HashSet<string> _owned = new HashSet<string>();
+	bool _approveNext;
 
 	// Only tests call this: the next purchase is paid.
 	public static void ApproveNextPurchase()
 	{
-		_approveNext = true;
+		Instance._approveNext = true;
 	}
 
 	// Connects to the store and answers with the products it has among the asked SKUs.
@@ -49,10 +50,11 @@ public static class StoreBilling
 	// Answers (sku, paid). An owned product can't be bought again until it is consumed.
 	public static void Purchase(string sku, Action<string, bool> onFinished)
 	{
-		bool paid = _approveNext && Prices.ContainsKey(sku) && !Owned.Contains(sku);
-		_approveNext = false;
+		StoreBilling store = Instance;
+		bool paid = store._approveNext && Prices.ContainsKey(sku) && !store._owned.Contains(sku);
+		store._approveNext = false;
 		if (paid)
-			Owned.Add(sku);
+			store._owned.Add(sku);
 		Debug.Log("Store: purchase of " + sku + (paid ? " paid" : " not paid"));
 		onFinished(sku, paid);
 	}
@@ -60,7 +62,7 @@ public static class StoreBilling
 	// Uses up a bought consumable so that it can be bought again.
 	public static void Consume(string sku)
 	{
-		Owned.Remove(sku);
+		Instance._owned.Remove(sku);
 		Debug.Log("Store: consumed " + sku);
 	}
 }

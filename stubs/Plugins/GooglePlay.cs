@@ -1,14 +1,12 @@
 // A plain stand-in for the Google Play games service: sign-in, the leaderboards and saved games,
-// all kept in memory for the whole run (across scene loads). The other players on the leaderboards
+// all kept in memory on singletons that live across scene loads. The other players on the leaderboards
 // are plain data.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class GooglePlayConnection
+public class GooglePlayConnection : SA.Pattern.Singleton<GooglePlayConnection>
 {
-	public static readonly GooglePlayConnection Instance = new GooglePlayConnection();
-
 	// Raised after each Connect with whether the player is signed in.
 	public static event Action<bool> ActionConnectionResultReceived = delegate {};
 
@@ -41,12 +39,12 @@ public class SavedGameSnapshot
 	public DateTime Time;
 }
 
-public class GooglePlayManager
+public class GooglePlayManager : SA.Pattern.Singleton<GooglePlayManager>
 {
 	public const string LocalPlayerId = "local_player";
 	public const string LocalPlayerName = "You";
 
-	public static readonly GooglePlayManager instance = new GooglePlayManager();
+	public static GooglePlayManager instance { get { return Instance; } }
 
 	// The other players on every leaderboard, with their best scores.
 	public readonly List<LeaderboardEntry> OtherPlayers = new List<LeaderboardEntry>

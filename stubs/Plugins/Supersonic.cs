@@ -1,11 +1,12 @@
 // A plain stand-in for the Supersonic ad SDK: an ad is ready only while the internet is
-// reachable (an interstitial only once loaded); showing one prints it and closes it at once.
+// reachable (an interstitial only once loaded; init loads the first); showing one prints it and
+// closes it at once.
 using System;
 using UnityEngine;
 
-public class Supersonic
+public class Supersonic : SA.Pattern.Singleton<Supersonic>
 {
-	public static readonly Supersonic Agent = new Supersonic();
+	public static Supersonic Agent { get { return Instance; } }
 
 	bool _interstitialLoaded;
 
@@ -27,6 +28,7 @@ public class Supersonic
 	public void initInterstitial(string appKey, string userId)
 	{
 		Debug.Log("Supersonic: interstitials for " + userId);
+		loadInterstitial();
 	}
 
 	public void initRewardedVideo(string appKey, string userId)

@@ -266,7 +266,7 @@ namespace UnityEngine
 				var copy = (Component)Activator.CreateInstance(c.GetType(), true);
 				for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
 					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-						if (f.IsPublic && !f.IsNotSerialized && !f.IsInitOnly) f.SetValue(copy, f.GetValue(c));
+						if (f.IsPublic && (f.Attributes & FieldAttributes.NotSerialized) == 0 && !f.IsInitOnly) f.SetValue(copy, f.GetValue(c));
 				copy.go = go;
 				if (copy is MonoBehaviour mb) { mb.awoken = mb.started = false; behaviours.Add(mb); }
 				go.components.Add(copy);
