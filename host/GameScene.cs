@@ -167,12 +167,15 @@ public static class GameScene
 		hud.Bg1 = Make<Image>("Bg1", root.transform);
 		hud.Bg2 = Make<Image>("Bg2", root.transform);
 
+		// The top three, seen on the menu and on the game-over screen.
+		Transform board = Make("Leader Board", root.transform).transform;
+		hud.HighScore1Text = Make<Text>("HighScore1", board);
+		hud.HighScore2Text = Make<Text>("HighScore2", board);
+		hud.HighScore3Text = Make<Text>("HighScore3", board);
+
 		// The menu, with the world selection.
 		Transform menu = (hud.MenuCanvas = Make("MenuCanvas", root.transform)).transform;
 		hud._highScore_txt = Make<Text>("HighScoreMenu", menu);
-		hud.HighScore1Text = Make<Text>("HighScore1", menu);
-		hud.HighScore2Text = Make<Text>("HighScore2", menu);
-		hud.HighScore3Text = Make<Text>("HighScore3", menu);
 		hud.Left_Anim = Make<Image>("Title Left", menu).gameObject;
 		hud.Right_Anim = Make<Image>("Title Right", menu).gameObject;
 		hud.R_Anim = Make<Image>("Title R", menu).gameObject;

@@ -14,8 +14,9 @@ public class DynamicScoreGetter : MonoBehaviour
 
 	const string LEADERBOARD_ID = "leaderboard_high_score";
 
-	// The other players, best first; null until loaded.
-	List<LeaderboardEntry> _others;
+	// The other players, best first; null until loaded. Kept across scene loads, since a restart
+	// shows the rival without loading the leaderboard again.
+	static List<LeaderboardEntry> _others;
 
 	void Awake()
 	{

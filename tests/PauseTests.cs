@@ -76,6 +76,8 @@ public class PauseTests : GameTest
 		Assert.Equal(0, HUD.Score);
 		Assert.Equal("Player(Clone)", Player.player.name);
 		Assert.Equal(1f, Time.timeScale);
+		Assert.True(Hud.userInfo_Canvas.activeSelf);
+		Assert.Equal("Ava", Hud.NextHighScore_Name.text);
 	}
 
 	[Fact]

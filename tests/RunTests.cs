@@ -98,7 +98,12 @@ public class RunTests : GameTest
 		Assert.False(Player.player.enabled);
 		Assert.Equal(1f, Player.player.MoveSpeed);
 		Assert.False(Hud._pauseBtn.activeSelf);
+		Transform camera = Camera.main.transform;
+		Vector3 offset = camera.position - Player.player.transform.position;
+		Do("wait 0.5");
+		Assert.InRange((camera.position - Player.player.transform.position - offset).magnitude, 0f, 0.2f);
 		Do("hit GameoverCanvas");
+		Assert.False(camera.GetComponent<CameraFollow>().enabled);
 		Assert.True(Hud.GameOverCanvas.activeSelf);
 		Assert.Equal(" 5", Hud.GameOverHighScoreText.text);
 		Do("hit GameOver", "wait 0.1");

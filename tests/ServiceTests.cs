@@ -74,6 +74,8 @@ public class ServiceTests : GameTest
 		Run();
 		Do("click LeaderBoard");
 		Assert.Contains("Leaderboard leaderboard_high_score", Printed);
+		Do("click PrintLB", "click NextGet", "click PrintLB");
+		Assert.Contains("1. Eli 150\n2. Dev 75", Printed);
 		HUD.Score = 20;
 		Do("enter Corner", "swipe right");
 		Assert.Equal("Ben", Hud.NextHighScore_Name.text);
@@ -82,6 +84,18 @@ public class ServiceTests : GameTest
 		HUD.Score = 150;
 		Do("enter Corner", "swipe right");
 		Assert.False(Hud.userInfo_Canvas.activeSelf);
+	}
+
+	[Fact]
+	public void AfterAFailedSignInTheLeaderboardButtonSignsInAgain()
+	{
+		Launch();
+		Do("net off", "click HomeButton", "wait 0.1");
+		Assert.False(PlayService_LeftRight.playerConnected);
+		Assert.True(PlayService_LeftRight.serviceConnected_LeaderboardBtn);
+		Do("net on", "click LeaderBoard");
+		Assert.True(PlayService_LeftRight.playerConnected);
+		Assert.Contains("Leaderboard leaderboard_high_score", Printed);
 	}
 
 	[Fact]
