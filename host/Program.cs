@@ -60,7 +60,8 @@ public static class Program
 				return null;
 			case "pause":
 				if (argument != "on" && argument != "off") return "pause on|off";
-				foreach (MonoBehaviour mb in UnityEngine.Object.FindObjectsOfType<MonoBehaviour>()) mb.SendMessage("OnApplicationPause", argument == "on");
+				foreach (GameObject go in UnityEngine.Object.FindObjectsOfType<MonoBehaviour>().Select(m => m.gameObject).Distinct().ToArray())
+					go.SendMessage("OnApplicationPause", argument == "on");
 				return null;
 			case "answer":
 				if (!Enum.TryParse(argument, true, out RateDialogAnswer answer)) return "answer rate|later|never";

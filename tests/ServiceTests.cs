@@ -40,7 +40,7 @@ public class ServiceTests : GameTest
 		Assert.Equal(25, Pref("CoinCount"));
 		Do("net off", "click Insuff_WatchVideo");
 		Assert.Equal(25, Pref("CoinCount"));
-		Assert.Equal("No Internet Connection", AndroidMessage.LastTitle);
+		Assert.Contains("Dialog: No Internet Connection", Printed);
 	}
 
 	[Fact]

@@ -65,12 +65,8 @@ public class AndroidNotificationManager : SA.Pattern.Singleton<AndroidNotificati
 
 public static class AndroidMessage
 {
-	// The title of the last dialog shown.
-	public static string LastTitle;
-
 	public static void Create(string title, string message)
 	{
-		LastTitle = title;
 		Debug.Log("Dialog: " + title + " - " + message + " [Ok]");
 	}
 }

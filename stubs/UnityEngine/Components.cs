@@ -65,10 +65,7 @@ namespace UnityEngine
 		public GameObject gameObject { get; private set; }
 	}
 
-	public struct LayerMask
-	{
-		public int value;
-	}
+	public struct LayerMask { }
 
 	public class Sprite : Object { }
 
@@ -98,7 +95,6 @@ namespace UnityEngine
 
 		public void SetPixel(int x, int y, Color color) { pixels[y * width + x] = color; }
 		public Color GetPixel(int x, int y) { return pixels[y * width + x]; }
-		public void Apply() { }
 
 		/// <summary>A PNG file of the pixels: 8-bit RGBA, rows from the top, zlib-compressed.</summary>
 		public byte[] EncodeToPNG()

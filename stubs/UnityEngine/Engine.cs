@@ -97,7 +97,6 @@ namespace UnityEngine
 		public static void Step(float seconds)
 		{
 			Time.deltaTime = seconds * Time.timeScale;
-			Time.unscaledDeltaTime = seconds;
 			now += Time.deltaTime;
 			Time.time = (float)now;
 			Time.frameCount++;

@@ -21,7 +21,6 @@ namespace UnityEngine
 
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 
-		public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
 		public static Vector3 forward { get { return new Vector3(0f, 0f, 1f); } }
 
 		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
@@ -36,10 +35,8 @@ namespace UnityEngine
 
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-		public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 		public static Vector3 operator *(float d, Vector3 a) { return a * d; }
-		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
 		public static bool operator ==(Vector3 a, Vector3 b) { Vector3 d = a - b; return d.x * d.x + d.y * d.y + d.z * d.z < 1e-10f; }
 		public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
 		public override bool Equals(object other) { return other is Vector3 v && v.x == x && v.y == y && v.z == z; }
@@ -74,7 +71,6 @@ namespace UnityEngine
 		public float r, g, b, a;
 
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-		public Color(float r, float g, float b) : this(r, g, b, 1f) { }
 
 		public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
 		public static Color red { get { return new Color(1f, 0f, 0f, 1f); } }
@@ -106,9 +102,7 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static System.Random generator = new System.Random();
-
-		public static void InitState(int seed) { generator = new System.Random(seed); }
+		static readonly System.Random generator = new System.Random();
 
 		/// <summary>An int from min up to max, max excluded; min itself when the range is empty.</summary>
 		public static int Range(int min, int max) { return max <= min ? min : generator.Next(min, max); }

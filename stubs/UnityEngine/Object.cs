@@ -47,8 +47,6 @@ namespace UnityEngine
 			if (go) go.transform.root.gameObject.persistent = true;
 		}
 
-		public static T FindObjectOfType<T>() where T : Object { return FindObjectsOfType<T>().FirstOrDefault(); }
-
 		public static T[] FindObjectsOfType<T>() where T : Object
 		{
 			var found = new List<T>();

@@ -9,12 +9,11 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime { get; internal set; }
-		public static float unscaledDeltaTime { get; internal set; }
 		public static float time { get; internal set; }
 		public static int frameCount { get; internal set; }
 		public static float timeScale { get; set; } = 1f;
 
-		internal static void Reset() { deltaTime = unscaledDeltaTime = time = 0f; frameCount = 0; timeScale = 1f; }
+		internal static void Reset() { deltaTime = time = 0f; frameCount = 0; timeScale = 1f; }
 	}
 
 	public static class PlayerPrefs
@@ -27,10 +26,8 @@ namespace UnityEngine
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { return values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
 		public static void SetString(string key, string value) { values[key] = value; }
-		public static bool HasKey(string key) { return values.ContainsKey(key); }
 		public static void DeleteKey(string key) { values.Remove(key); }
 		public static void DeleteAll() { values.Clear(); }
-		public static void Save() { }
 
 		/// <summary>Host only: every key with its value, in key order.</summary>
 		public static IEnumerable<KeyValuePair<string, object>> All() { return values.ToArray(); }
@@ -42,7 +39,6 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId { get; set; }
 		public Vector2 position { get; set; }
 		public TouchPhase phase { get; set; }
 	}
