@@ -156,8 +156,7 @@ public static class GameScene
 		HUD hud = root.AddComponent<HUD>();
 		hud.CoinCost = 1;
 		hud.ButtonClick = new AudioClip { name = "blank" };
-		hud.BgSound = new[] { new AudioClip { name = "blank" } };
-		hud.BGImages = Sprites(3);
+		hud.BGImages = Sprites(1);
 		hud.PlayerRendColor = new[] { Color.cyan, Color.green, Color.yellow, Color.red, Color.white };
 
 		hud.BG = Make("HUD Background", root.transform);
@@ -186,7 +185,6 @@ public static class GameScene
 		hud.scoreText_Unlock = Make<Text>("Unlock Score", hud.UnlockObject.transform);
 		hud.diamondText_Unlock = Make<Text>("Unlock Diamonds", hud.UnlockObject.transform);
 		hud.Tap_to_Unlock = Make<Text>("Tap To Unlock", hud.UnlockObject.transform);
-		hud.Tap_to_Unlock.text = "Tap to unlock";
 		hud.unlockText = Make("Unlock Hint", menu);
 		hud.unlockText.SetActive(false);
 		hud._TapImage = Make<Image>("Tap Image", menu).gameObject;
@@ -262,9 +260,7 @@ public static class GameScene
 		hud.GameOvrCoinCnt = Make<Text>("Insufficient Diamonds", hud.NoCoinObj.transform);
 		hud._gameoverBuyCoins = Make<Text>("Insufficient Price", hud.NoCoinObj.transform);
 		hud._rewaredVideo_Diamonds = Make<Text>("Video Diamonds", hud.NoCoinObj.transform);
-		hud._rewaredVideo_Diamonds.text = "+20";
 
 		hud.playerTexture = Make("Player Texture", root.transform);
-		hud.PlayerTexList = new GameObject[0];
 	}
 }
