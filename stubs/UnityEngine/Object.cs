@@ -155,7 +155,6 @@ namespace UnityEngine
 		public GameObject gameObject { get { return go; } }
 		public Transform transform { get { return go.transform; } }
 		public override string name { get { return go.name; } set { go.name = value; } }
-		public string tag { get { return go.tag; } set { go.tag = value; } }
 
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
 		public bool CompareTag(string value) { return go.CompareTag(value); }
@@ -223,8 +222,6 @@ namespace UnityEngine
 			get { return Quaternion.Euler(euler.x, euler.y, euler.z); }
 			set { eulerAngles = value.eulerAngles; }
 		}
-
-		public Transform parent { get { return parentTransform; } set { SetParent(value); } }
 
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
 
