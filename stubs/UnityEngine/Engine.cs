@@ -130,18 +130,14 @@ namespace UnityEngine
 				p.target.transform.parentTransform?.children.Remove(p.target.transform);
 				Kill(p.target);
 			}
-			objects.RemoveAll(o => o.destroyed);
-			behaviours.RemoveAll(b => b.destroyed);
-
-			if (sceneToLoad is int index)
-			{
-				sceneToLoad = null;
+			int? scene = sceneToLoad;
+			sceneToLoad = null;
+			if (scene != null)
 				foreach (GameObject go in objects.ToArray())
 					if (go.transform.parentTransform == null && !go.persistent) Kill(go);
-				objects.RemoveAll(o => o.destroyed);
-				behaviours.RemoveAll(b => b.destroyed);
-				LoadScene(index);
-			}
+			objects.RemoveAll(o => o.destroyed);
+			behaviours.RemoveAll(b => b.destroyed);
+			if (scene is int index) LoadScene(index);
 		}
 
 		static bool Runs(MonoBehaviour mb) { return !mb.destroyed && mb.enabled && mb.gameObject.activeInHierarchy; }
