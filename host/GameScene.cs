@@ -32,6 +32,18 @@ public static class GameScene
 		return box;
 	}
 
+	/// <summary>The button's On Click entry: HUD's method, with the screen it closes as its argument when it takes one.</summary>
+	static void Wire(GameObject button, HUD hud, string method, GameObject argument = null)
+	{
+		(button.GetComponent<Button>() ?? button.AddComponent<Button>()).onClick.AddPersistentListener(hud, method, argument);
+	}
+
+	/// <summary>A button in the screen for each HUD method, named after it.</summary>
+	static void Buttons(HUD hud, Transform screen, params string[] methods)
+	{
+		foreach (string method in methods) Wire(Make(method, screen), hud, method);
+	}
+
 	static Sprite[] Sprites(int count)
 	{
 		var sprites = new Sprite[count];
@@ -179,26 +191,35 @@ public static class GameScene
 		hud.Right_Anim = Make<Image>("Title Right", menu).gameObject;
 		hud.R_Anim = Make<Image>("Title R", menu).gameObject;
 		hud.playObject = Make<Button>("Play", menu).gameObject;
+		Wire(hud.playObject, hud, "PlayButton");
 		Make<ParticleSystem>("Play Particles", hud.playObject.transform);
 		hud.UnlockObject = Make("UnlockText", menu);
 		hud.UnlockObject.SetActive(false);
 		hud.scoreText_Unlock = Make<Text>("Unlock Score", hud.UnlockObject.transform);
 		hud.diamondText_Unlock = Make<Text>("Unlock Diamonds", hud.UnlockObject.transform);
 		hud.Tap_to_Unlock = Make<Text>("Tap To Unlock", hud.UnlockObject.transform);
+		Wire(hud.Tap_to_Unlock.gameObject, hud, "DiamondCount");
 		hud.unlockText = Make("Unlock Hint", menu);
 		hud.unlockText.SetActive(false);
 		hud._TapImage = Make<Image>("Tap Image", menu).gameObject;
 		hud._NextArrow = Make<Button>("Next Arrow", menu).gameObject;
 		hud._PreArrow = Make<Button>("Previous Arrow", menu).gameObject;
 		hud._PreArrow.SetActive(false);
+		Wire(hud._NextArrow, hud, "NextButton");
+		Wire(hud._PreArrow, hud, "PreviousButton");
 		hud.AudioOn = Make<Button>("Audio On", menu).gameObject;
 		hud.AudioOff = Make<Button>("Audio Off", menu).gameObject;
+		Wire(hud.AudioOn, hud, "AudioButton");
+		Wire(hud.AudioOff, hud, "AudioButton");
 		hud._TotalDiamonds = Make("Total Diamonds", menu);
 		hud._TotalDiamonds_txt = Make<Text>("Total Diamonds Text", hud._TotalDiamonds.transform);
-		hud._Congrats_Img = Make<Image>("Congrats", menu);
 		hud._UiButtons = new GameObject[4];
 		string[] buttons = { "Play Button Art", "Exit Button Art", "Info Button Art", "Cart Button Art" };
 		for (int i = 0; i < buttons.Length; i++) hud._UiButtons[i] = Make<Image>(buttons[i], menu).gameObject;
+		Wire(hud._UiButtons[1], hud, "ExitButton");
+		Wire(hud._UiButtons[2], hud, "InfoButton");
+		Wire(hud._UiButtons[3], hud, "BuyButton");
+		Buttons(hud, menu, "TutorialButton", "LeaderBoard", "CloudSave_But", "Link", "LoadLeaderboard", "PrintLB", "NextGet", "submitLeaderBoardScore_Cheat");
 		hud._uiButtons_Cyan = Sprites(4);
 		hud._uiButtons_Green = Sprites(4);
 		hud._UIButton_Yellow = Sprites(4);
@@ -207,11 +228,16 @@ public static class GameScene
 		hud._UIButton_Purple = Sprites(4);
 
 		hud.InfoScreen = Make("InfoScreen", root.transform);
+		Buttons(hud, hud.InfoScreen.transform, "InfoBackButton", "Eula", "Privacypolicy", "support");
+		Wire(Make("Close", hud.InfoScreen.transform), hud, "Close", hud.InfoScreen);
 		hud.TutorialScreen = Make("TutorialScreen", root.transform);
+		Buttons(hud, hud.TutorialScreen.transform, "TutorialClostButton");
 		hud.ExitScreen = Make("ExitScreen", root.transform);
 		hud.ExitScreen.SetActive(false);
+		Buttons(hud, hud.ExitScreen.transform, "ExitYesButton", "ExitNoButton");
 		hud.InGameTutorialScreen = Make("InGameTutorialScreen", root.transform);
 		hud.InGameTutorialScreen.SetActive(false);
+		Buttons(hud, hud.InGameTutorialScreen.transform, "InGameTutorialCloseButton");
 
 		// The shop: its panel is child 0.
 		hud.BuyScreen = Make("BuyScreen", root.transform);
@@ -220,7 +246,9 @@ public static class GameScene
 		hud._10kDiamonds = Make<Text>("Price 5000 Diamonds", shop);
 		hud._unlockAll = Make<Text>("Price 12000 Diamonds", shop);
 		hud._Insuff_Bg = Make<Image>("Insufficient Background", shop);
-		hud._CloseBut = Make<Button>("Close Shop", root.transform).gameObject;
+		Buttons(hud, shop, "BuyCoins_3k", "BuyCoins_10k", "BuyCoins_UnlockAll", "Buy_NoAds", "IAP_WatchVideo");
+		hud._CloseBut = Make<Button>("Close Shop", hud.BuyScreen.transform).gameObject;
+		Wire(hud._CloseBut, hud, "CloseBuyScreen");
 
 		// The in-game HUD.
 		Transform inGame = (hud.HudCanvas = Make("HudCanvas", root.transform)).transform;
@@ -228,6 +256,8 @@ public static class GameScene
 		hud.hudCoinCountText = Make<Text>("Diamonds", inGame);
 		hud.HighScore_Text = Make<Text>("High Score Banner", inGame);
 		hud._pauseBtn = Make<Button>("Pause Button", inGame).gameObject;
+		Wire(hud._pauseBtn, hud, "PauseButton");
+		hud._Congrats_Img = Make<Image>("Congrats", inGame);
 		hud.userIcon_Canvas = Make("User Icon", inGame);
 		hud.userInfo_Canvas = Make("User Info", inGame);
 		Make<Text>("NextHighScorer", hud.userInfo_Canvas.transform);
@@ -243,6 +273,9 @@ public static class GameScene
 		hud.PauseHighScoreText = Make<Text>("Pause High Score", pause);
 		hud.PauseAudioOn = Make<Button>("Pause Audio On", pause).gameObject;
 		hud.PauseAudioOff = Make<Button>("Pause Audio Off", pause).gameObject;
+		Wire(hud.PauseAudioOn, hud, "AudioButton");
+		Wire(hud.PauseAudioOff, hud, "AudioButton");
+		Buttons(hud, pause, "ResumeButton", "HomeButton");
 
 		// Game over, with the save-me offer and the too-few-diamonds panel.
 		Transform over = (hud.GameOverCanvas = Make("GameOverCanvas", root.transform)).transform;
@@ -253,6 +286,8 @@ public static class GameScene
 		hud._playerRankDisplay_txt = Make<Text>("Rank", hud._GameOver_Panel.transform);
 		hud.CoinCountText = Make<Text>("Game Over Diamonds", hud._GameOver_Panel.transform);
 		hud._reStartBut = Make<Button>("Restart", hud._GameOver_Panel.transform);
+		Wire(hud._reStartBut.gameObject, hud, "RestartButton");
+		Buttons(hud, hud._GameOver_Panel.transform, "HomeButton", "SaveMeButton", "LeaderBoard");
 		hud.SaveMeCanvas = Make("SaveMeCanvas", over);
 		hud.TimerText = Make<Text>("Save Me Timer", hud.SaveMeCanvas.transform);
 		hud.CoinCostText = Make<Text>("Save Me Cost", over);
@@ -260,6 +295,7 @@ public static class GameScene
 		hud.GameOvrCoinCnt = Make<Text>("Insufficient Diamonds", hud.NoCoinObj.transform);
 		hud._gameoverBuyCoins = Make<Text>("Insufficient Price", hud.NoCoinObj.transform);
 		hud._rewaredVideo_Diamonds = Make<Text>("Video Diamonds", hud.NoCoinObj.transform);
+		Buttons(hud, hud.NoCoinObj.transform, "Insuff_WatchVideo", "CloseSaveMe", "BuyButton");
 
 		hud.playerTexture = Make("Player Texture", root.transform);
 	}

@@ -1,8 +1,9 @@
 // The Unity player's part: builds scene 1, then runs the game from commands typed on standard input.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -13,6 +14,8 @@ public static class Program
 
 	public static void Main()
 	{
+		string prefs = Environment.GetEnvironmentVariable("PLAYER_PREFS") ?? "player-prefs";
+		if (File.Exists(prefs)) LoadPrefs(prefs);
 		Application.quitting += () => quit = true;
 		Start();
 		string line;
@@ -24,6 +27,24 @@ public static class Program
 			Console.WriteLine("> " + line.Trim());
 			string error = Run(words[0], words.Length > 1 ? words[1].Trim() : "");
 			if (error != null) Console.WriteLine(error);
+		}
+		File.WriteAllLines(prefs, PlayerPrefs.All().Select(Line));
+	}
+
+	/// <summary>The phone's stored prefs, one a line as the prefs command shows them: Key = 5, or Key = "text".</summary>
+	static string Line(KeyValuePair<string, object> pref)
+	{
+		return pref.Key + " = " + (pref.Value is string text ? "\"" + text + "\"" : pref.Value);
+	}
+
+	static void LoadPrefs(string path)
+	{
+		foreach (string line in File.ReadAllLines(path))
+		{
+			string[] pair = line.Split(" = ", 2);
+			if (pair.Length < 2) continue;
+			if (pair[1].StartsWith('"') && pair[1].EndsWith('"') && pair[1].Length > 1) PlayerPrefs.SetString(pair[0], pair[1].Substring(1, pair[1].Length - 2));
+			else if (int.TryParse(pair[1], out int value)) PlayerPrefs.SetInt(pair[0], value);
 		}
 	}
 
@@ -69,32 +90,43 @@ public static class Program
 				return null;
 			case "show": Show(); return null;
 			case "prefs":
-				foreach (var pair in PlayerPrefs.All()) Console.WriteLine(pair.Key + " = " + pair.Value);
+				foreach (var pair in PlayerPrefs.All()) Console.WriteLine(Line(pair));
 				return null;
 			default: return "unknown command: " + command;
 		}
 	}
 
-	/// <summary>A button press: a public method of a component in the scene, HUD's by default.</summary>
+	/// <summary>A press of a button on screen and enabled whose On Click list calls that method, HUD's by default,
+	/// in the screen named when one is; or the go panel's animation event while the panel shows.</summary>
 	static string Click(string argument)
 	{
 		string[] words = argument.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
-		if (words.Length == 0) return "click [Component.]Method [arg]";
+		if (words.Length == 0) return "click [Component.]Method [screen]";
 		string[] name = words[0].Split('.');
 		string type = name.Length > 1 ? name[0] : "HUD", method = name[name.Length - 1];
-		MonoBehaviour target = UnityEngine.Object.FindObjectsOfType<MonoBehaviour>().FirstOrDefault(m => m.GetType().Name == type);
-		if (target == null) return "no " + type + " in the scene";
-		MethodInfo info = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public).FirstOrDefault(m => m.Name == method);
-		if (info == null) return type + " has no button " + method;
-		object[] args = new object[info.GetParameters().Length];
-		if (args.Length == 1)
+		if (words[0] == "play321.GameStart")
 		{
-			GameObject arg = words.Length > 1 ? GameObject.Find(words[1]) : null;
-			if (arg == null) return method + " needs the name of an object on screen";
-			args[0] = arg;
+			play321 panel = UnityEngine.Object.FindObjectsOfType<play321>().FirstOrDefault();
+			if (panel == null) return "the go panel is not on screen";
+			panel.GameStart();
+			return null;
 		}
-		info.Invoke(target, args);
+		GameObject screen = words.Length > 1 ? GameObject.Find(words[1].Trim()) : null;
+		Button button = Pressable().FirstOrDefault(b => Calls(b).Contains(type + "." + method) && (words.Length == 1 || screen && b.transform.IsChildOf(screen.transform)));
+		if (button == null) return words[0] + " is not on screen";
+		button.onClick.Invoke();
 		return null;
+	}
+
+	static Button[] Pressable()
+	{
+		return UnityEngine.Object.FindObjectsOfType<Button>().Where(b => b.enabled).ToArray();
+	}
+
+	static string[] Calls(Button button)
+	{
+		return Enumerable.Range(0, button.onClick.GetPersistentEventCount())
+			.Select(i => button.onClick.GetPersistentTarget(i).GetType().Name + "." + button.onClick.GetPersistentMethodName(i)).ToArray();
 	}
 
 	static string Swipe(string direction)
@@ -115,12 +147,12 @@ public static class Program
 		return null;
 	}
 
-	/// <summary>The ball enters the first active trigger, or hits the first collider, named or tagged so.</summary>
+	/// <summary>The ball enters the newest active trigger, or hits the newest collider, named or tagged so.</summary>
 	static string Touch(string what, bool trigger)
 	{
 		if (!Player.player) return "there is no ball";
 		Collider other = UnityEngine.Object.FindObjectsOfType<Collider>()
-			.FirstOrDefault(c => c.enabled && c.isTrigger == trigger && c.gameObject != Player.player.gameObject && (c.CompareTag(what) || c.gameObject.name == what));
+			.LastOrDefault(c => c.enabled && c.isTrigger == trigger && c.gameObject != Player.player.gameObject && (c.CompareTag(what) || c.gameObject.name == what));
 		if (other == null) return "no active " + (trigger ? "trigger " : "collider ") + what;
 		if (trigger) Engine.Enter(Player.player.gameObject, other.gameObject);
 		else Engine.Hit(Player.player.gameObject, other.gameObject);
@@ -135,10 +167,16 @@ public static class Program
 			GameObject[] screens = { hud.MenuCanvas, hud.HudCanvas, hud.PauseCanvas, hud.GameOverCanvas, hud.SaveMeCanvas, hud.NoCoinObj, hud.BuyScreen, hud.InfoScreen, hud.TutorialScreen, hud.ExitScreen, hud.InGameTutorialScreen, hud._goPanel,
 				Player.player ? Player.player.SwipeLeftTutor : null, Player.player ? Player.player.SwiptRightTutor : null };
 			Console.WriteLine("screens: " + string.Join(", ", screens.Where(s => s && s.activeInHierarchy).Select(s => s.name)));
+			var title = new[] { ("Left", hud.Left_Anim), ("Right", hud.Right_Anim), ("R", hud.R_Anim) };
+			string[] shown = title.Where(t => t.Item2.activeInHierarchy).Select(t => t.Item1).ToArray();
+			if (shown.Length > 0) Console.WriteLine("title: " + string.Join(", ", shown));
+			if (hud._Congrats_Img.enabled && hud._Congrats_Img.gameObject.activeInHierarchy) Console.WriteLine("congrats image");
 		}
+		Console.WriteLine("buttons: " + string.Join(", ", Pressable().SelectMany(Calls).Select(c => c.StartsWith("HUD.") ? c.Substring(4) : c).Distinct()));
 		foreach (Text text in UnityEngine.Object.FindObjectsOfType<Text>())
 			if (text.enabled && text.text != "") Console.WriteLine("  " + text.name + ": " + text.text);
 		Console.WriteLine("sections: " + string.Join(", ", UnityEngine.Object.FindObjectsOfType<RandomSetGen>().Select(s => s.name)));
+		if (Player.player) Console.WriteLine(FormattableString.Invariant($"ball: {Player.player.transform.position}  speed {Player.player.MoveSpeed}"));
 		Console.WriteLine("score: " + HUD.Score + "  diamonds: " + PlayerPrefs.GetInt("CoinCount") + "  time scale: " + Time.timeScale);
 	}
 }

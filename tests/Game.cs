@@ -40,6 +40,14 @@ public abstract class GameTest : IDisposable
 	/// <summary>A new launch: the stored prefs given, then scene 1 and its first frame.</summary>
 	protected static void Launch(params (string key, int value)[] prefs)
 	{
+		Reset();
+		foreach (var (key, value) in prefs) PlayerPrefs.SetInt(key, value);
+		Program.Start();
+	}
+
+	/// <summary>What ends with the program: every object, the prefs in memory and the game's statics.</summary>
+	protected static void Reset()
+	{
 		Engine.Reset();
 		PlayerPrefs.DeleteAll();
 		IEnumerable<FieldInfo> statics = new[] { typeof(HUD), typeof(StoreBilling), typeof(Program) }
@@ -49,8 +57,6 @@ public abstract class GameTest : IDisposable
 			.Where(f => !f.IsLiteral && !f.IsInitOnly);
 		if (initialStatics == null) initialStatics = statics.ToDictionary(f => f, f => f.GetValue(null));
 		else foreach (var pair in initialStatics) pair.Key.SetValue(null, pair.Value);
-		foreach (var (key, value) in prefs) PlayerPrefs.SetInt(key, value);
-		Program.Start();
 	}
 
 	/// <summary>Past the menu's title and into a run, the tutorial done.</summary>
@@ -72,6 +78,12 @@ public abstract class GameTest : IDisposable
 
 	/// <summary>What the game printed since the test began.</summary>
 	protected string Printed { get { return output.ToString(); } }
+
+	/// <summary>Back to the menu from a run: pause, then Home.</summary>
+	protected static void Home()
+	{
+		Do("click PauseButton", "click HomeButton", "wait 0.1");
+	}
 
 	/// <summary>Ends the run: the slowing collider, the game-over canvas, then game over.</summary>
 	protected static void GameOver()

@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -23,10 +26,51 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
+	public void AClickReachesOnlyAButtonOnScreenAndEnabled()
+	{
+		Launch(("Tutorial", 1));
+		Assert.Equal("PlayButton is not on screen", Program.Run("click", "PlayButton"));
+		Assert.False(Player.player.name == "Player(Clone)");
+		Do("wait 1.5", "click PlayButton", "wait 0.1");
+		Assert.Equal("Player(Clone)", Player.player.name);
+		Assert.Equal("PlayButton is not on screen", Program.Run("click", "PlayButton"));
+		Assert.Equal("HomeButton is not on screen", Program.Run("click", "HomeButton"));
+		Assert.Single(UnityEngine.Object.FindObjectsOfType<Player>());
+	}
+
+	[Fact]
+	public void ASecondStartKeepsThePrefsOfTheFirst()
+	{
+		string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+		Environment.SetEnvironmentVariable("PLAYER_PREFS", file);
+		try
+		{
+			string turns = string.Concat(Enumerable.Range(0, 11).Select(i => i % 2 == 0 ? "enter TutorialColliderLeft\nkey LeftArrow\n" : "enter TutorialColliderRight\nkey RightArrow\n"));
+			Main("wait 1.5\nclick PlayButton\nwait 0.1\n" + turns);
+			Assert.Equal(1, Pref("Tutorial"));
+			Main("wait 1.5\nclick PlayButton\nwait 0.1\n");
+			Assert.Null(GameObject.Find("Set 0 Tutorial(Clone)"));
+			Assert.NotEmpty(UnityEngine.Object.FindObjectsOfType<RandomSetGen>());
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("PLAYER_PREFS", null);
+			File.Delete(file);
+		}
+	}
+
+	static void Main(string input)
+	{
+		Reset();
+		Console.SetIn(new StringReader(input));
+		Program.Main();
+	}
+
+	[Fact]
 	public void PlayRemovesTheDemoAndRollsTheChosenWorldsBallAndLoadsTheLeaderboard()
 	{
 		Launch(("Tutorial", 1));
-		Do("wait 1");
+		Do("wait 1.5");
 		Assert.NotNull(GameObject.Find("Demo Player 2(Clone)"));
 		Do("click PlayButton", "wait 0.1");
 		Assert.Null(GameObject.Find("Demo Player 2(Clone)"));

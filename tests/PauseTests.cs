@@ -65,11 +65,12 @@ public class PauseTests : GameTest
 	{
 		Run();
 		Do("enter Corner", "key RightArrow");
-		Do("click HomeButton", "wait 0.1");
+		Home();
 		Assert.True(Hud.MenuCanvas.activeSelf);
 		Assert.Equal(0, HUD.Score);
 		Do("wait 1.5", "click PlayButton", "enter Corner", "key RightArrow");
 		Assert.Equal(1, HUD.Score);
+		GameOver();
 		Do("click RestartButton", "wait 0.1");
 		Assert.False(Hud.MenuCanvas.activeSelf);
 		Assert.True(Hud.HudCanvas.activeSelf);

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -35,7 +36,7 @@ public class RunTests : GameTest
 	{
 		Run();
 		Do("wait 0.3", "enter Block");
-		Vector3 block = GameObject.FindGameObjectWithTag("Block").transform.position;
+		Vector3 block = Object.FindObjectsOfType<Collider>().Last(c => c.CompareTag("Block")).transform.position;
 		Do("enter Corner", "key RightArrow", "wait 0.1");
 		Assert.Equal(1, HUD.Score);
 		Assert.Equal("1", Hud.ScoreText.text);

@@ -21,6 +21,7 @@ public class ServiceTests : GameTest
 	public void AnApprovedPurchaseAddsItsDiamondsOrRemovesAds()
 	{
 		Launch(("CoinCount", 5));
+		Do("click BuyButton");
 		StoreBilling.ApproveNextPurchase();
 		Do("click BuyCoins_10k");
 		Assert.Equal(5005, Pref("CoinCount"));
@@ -36,9 +37,9 @@ public class ServiceTests : GameTest
 	public void AWatchedVideoAddsTwentyDiamondsAndOfflineSaysSo()
 	{
 		Launch(("CoinCount", 5));
-		Do("click IAP_WatchVideo");
+		Do("click BuyButton", "click IAP_WatchVideo");
 		Assert.Equal(25, Pref("CoinCount"));
-		Do("net off", "click Insuff_WatchVideo");
+		Do("net off", "click IAP_WatchVideo");
 		Assert.Equal(25, Pref("CoinCount"));
 		Assert.Contains("Dialog: No Internet Connection", Printed);
 	}
@@ -71,11 +72,12 @@ public class ServiceTests : GameTest
 	[Fact]
 	public void TheLeaderboardButtonShowsTheBoardAndTheRivalAboveTheScoreShows()
 	{
-		Run();
+		Launch(("Tutorial", 1));
 		Do("click LeaderBoard");
 		Assert.Contains("Leaderboard leaderboard_high_score", Printed);
-		Do("click PrintLB", "click NextGet", "click PrintLB");
+		Do("click LoadLeaderboard", "click PrintLB", "click NextGet", "click PrintLB");
 		Assert.Contains("1. Eli 150\n2. Dev 75", Printed);
+		Do("wait 1.5", "click PlayButton", "wait 0.1");
 		HUD.Score = 20;
 		Do("enter Corner", "swipe right");
 		Assert.Equal("Ben", Hud.NextHighScore_Name.text);
@@ -89,8 +91,9 @@ public class ServiceTests : GameTest
 	[Fact]
 	public void AfterAFailedSignInTheLeaderboardButtonSignsInAgain()
 	{
-		Launch();
-		Do("net off", "click HomeButton", "wait 0.1");
+		Run();
+		Do("net off");
+		Home();
 		Assert.False(PlayService_LeftRight.playerConnected);
 		Assert.True(PlayService_LeftRight.serviceConnected_LeaderboardBtn);
 		Do("net on", "click LeaderBoard");
@@ -127,6 +130,7 @@ public class ServiceTests : GameTest
 		Do("click ExitNoButton");
 		Assert.False(Hud.ExitScreen.activeSelf);
 		Assert.Equal(1f, Time.timeScale);
+		Do("click ExitButton");
 		bool quit = false;
 		Action quitting = () => quit = true;
 		Application.quitting += quitting;
@@ -139,7 +143,7 @@ public class ServiceTests : GameTest
 	public void TheLinksOpenTheirAddresses()
 	{
 		Launch();
-		Do("click Eula", "click Privacypolicy", "click support", "click Link");
+		Do("click InfoButton", "click Eula", "click Privacypolicy", "click support", "click Link");
 		foreach (string page in new[] { "eula/", "privacy-policy/", "support/", "\n" })
 			Assert.Contains("OpenURL http://games-studio.example/" + page, Printed);
 	}
@@ -166,8 +170,8 @@ public class ServiceTests : GameTest
 	public void TheStartCancelsOldRemindersAndSchedulesFourAtTheStoredTime()
 	{
 		DateTime soon = DateTime.Now.AddMinutes(2);
-		Launch(("AppOpen", 1), ("currentHour", soon.Hour), ("currentMinute", soon.Minute));
-		Do("click HomeButton", "wait 0.1");
+		Run(("AppOpen", 1), ("currentHour", soon.Hour), ("currentMinute", soon.Minute));
+		Home();
 		int[] seconds = AndroidNotificationManager.Instance.Scheduled.Select(n => n.Seconds).ToArray();
 		Assert.Equal(4, seconds.Length);
 		Assert.InRange(seconds[0], 60, 120);

@@ -1,6 +1,7 @@
 // Stand-in for Unity's engine: the components and assets the game's scripts use. Nothing is drawn
 // and no sound is played; each keeps the state that the scripts set and read.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 
@@ -166,6 +167,8 @@ namespace UnityEngine
 
 namespace UnityEngine.UI
 {
+	using UnityEngine.Events;
+
 	public class Graphic : Behaviour
 	{
 		public Color color = Color.white;
@@ -184,5 +187,31 @@ namespace UnityEngine.UI
 		public Sprite sprite;
 	}
 
-	public class Button : Behaviour { }
+	public class Button : Behaviour
+	{
+		public UnityEvent onClick { get; } = new UnityEvent();
+	}
+}
+
+namespace UnityEngine.Events
+{
+	/// <summary>A button's On Click list as the scene file holds it: each entry a target, its method's name and at most one argument.</summary>
+	public class UnityEvent
+	{
+		readonly List<(Object target, string method, Object argument)> calls = new List<(Object, string, Object)>();
+
+		/// <summary>Scene building only: one entry of the list, as the editor writes it into the scene file.</summary>
+		public void AddPersistentListener(Object target, string methodName, Object argument = null) { calls.Add((target, methodName, argument)); }
+
+		public int GetPersistentEventCount() { return calls.Count; }
+		public Object GetPersistentTarget(int index) { return calls[index].target; }
+		public string GetPersistentMethodName(int index) { return calls[index].method; }
+
+		/// <summary>Each entry in turn; an exception is logged and the next goes on.</summary>
+		public void Invoke()
+		{
+			foreach (var call in calls.ToArray())
+				if (call.target is MonoBehaviour mb && mb) Engine.Call(mb, call.method, call.argument);
+		}
+	}
 }

@@ -229,6 +229,8 @@ namespace UnityEngine
 
 		public Transform GetChild(int index) { return children[index]; }
 
+		public bool IsChildOf(Transform parent) { return this == parent || parentTransform != null && parentTransform.IsChildOf(parent); }
+
 		public void SetParent(Transform newParent)
 		{
 			parentTransform?.children.Remove(this);
