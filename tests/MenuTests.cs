@@ -46,9 +46,9 @@ public class MenuTests : GameTest
 		try
 		{
 			string turns = string.Concat(Enumerable.Range(0, 11).Select(i => i % 2 == 0 ? "enter TutorialColliderLeft\nkey LeftArrow\n" : "enter TutorialColliderRight\nkey RightArrow\n"));
-			Main("wait 1.5\nclick PlayButton\nwait 0.1\n" + turns);
+			LaunchThroughMain("wait 1.5\nclick PlayButton\nwait 0.1\n" + turns);
 			Assert.Equal(1, Pref("Tutorial"));
-			Main("wait 1.5\nclick PlayButton\nwait 0.1\n");
+			LaunchThroughMain("wait 1.5\nclick PlayButton\nwait 0.1\n");
 			Assert.Null(GameObject.Find("Set 0 Tutorial(Clone)"));
 			Assert.NotEmpty(UnityEngine.Object.FindObjectsOfType<RandomSetGen>());
 		}
@@ -59,7 +59,7 @@ public class MenuTests : GameTest
 		}
 	}
 
-	static void Main(string input)
+	static void LaunchThroughMain(string input)
 	{
 		Reset();
 		Console.SetIn(new StringReader(input));
