@@ -247,8 +247,7 @@ public static class GameScene
 		hud._unlockAll = Make<Text>("Price 12000 Diamonds", shop);
 		hud._Insuff_Bg = Make<Image>("Insufficient Background", shop);
 		Buttons(hud, shop, "BuyCoins_3k", "BuyCoins_10k", "BuyCoins_UnlockAll", "Buy_NoAds", "IAP_WatchVideo");
-		hud._CloseBut = Make<Button>("Close Shop", hud.BuyScreen.transform).gameObject;
-		Wire(hud._CloseBut, hud, "CloseBuyScreen");
+		Wire(Make("Close Shop", hud.BuyScreen.transform), hud, "CloseBuyScreen");
 
 		// The in-game HUD.
 		Transform inGame = (hud.HudCanvas = Make("HudCanvas", root.transform)).transform;
@@ -295,7 +294,10 @@ public static class GameScene
 		hud.GameOvrCoinCnt = Make<Text>("Insufficient Diamonds", hud.NoCoinObj.transform);
 		hud._gameoverBuyCoins = Make<Text>("Insufficient Price", hud.NoCoinObj.transform);
 		hud._rewaredVideo_Diamonds = Make<Text>("Video Diamonds", hud.NoCoinObj.transform);
-		Buttons(hud, hud.NoCoinObj.transform, "Insuff_WatchVideo", "CloseSaveMe", "BuyButton");
+		Buttons(hud, hud.NoCoinObj.transform, "Insuff_WatchVideo", "BuyButton");
+		// The shop disables this close while it shows over the panel.
+		hud._CloseBut = Make("CloseSaveMe", hud.NoCoinObj.transform);
+		Wire(hud._CloseBut, hud, "CloseSaveMe");
 
 		hud.playerTexture = Make("Player Texture", root.transform);
 	}

@@ -176,7 +176,12 @@ public static class Program
 		foreach (Text text in UnityEngine.Object.FindObjectsOfType<Text>())
 			if (text.enabled && text.text != "") Console.WriteLine("  " + text.name + ": " + text.text);
 		Console.WriteLine("sections: " + string.Join(", ", UnityEngine.Object.FindObjectsOfType<RandomSetGen>().Select(s => s.name)));
-		if (Player.player) Console.WriteLine(FormattableString.Invariant($"ball: {Player.player.transform.position}  speed {Player.player.MoveSpeed}"));
+		if (Player.player)
+		{
+			Transform ball = Player.player.transform;
+			var looks = Enumerable.Range(0, ball.childCount).Select(ball.GetChild).Where(c => c.name.StartsWith("World ") && c.gameObject.activeSelf).Select(c => c.name);
+			Console.WriteLine(FormattableString.Invariant($"ball: {ball.position}  speed {Player.player.MoveSpeed}  look {string.Join(", ", looks)}"));
+		}
 		Console.WriteLine("score: " + HUD.Score + "  diamonds: " + PlayerPrefs.GetInt("CoinCount") + "  time scale: " + Time.timeScale);
 	}
 }

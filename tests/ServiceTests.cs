@@ -15,6 +15,9 @@ public class ServiceTests : GameTest
 		Do("click BuyCoins_3k", "click BuyCoins_10k", "click BuyCoins_UnlockAll", "click Buy_NoAds");
 		Assert.Equal(5, Pref("CoinCount"));
 		Assert.Equal(0, Pref("Ads"));
+		Do("click CloseBuyScreen");
+		Assert.False(Hud.BuyScreen.activeSelf);
+		Assert.True(Hud.MenuCanvas.activeInHierarchy);
 	}
 
 	[Fact]
