@@ -88,6 +88,10 @@ public static class Program
 				if (!Enum.TryParse(argument, true, out RateDialogAnswer answer)) return "answer rate|later|never";
 				RateDialog.Answer = answer;
 				return null;
+			case "video":
+				if (argument != "watch" && argument != "close") return "video watch|close";
+				Supersonic.WatchesToEnd = argument == "watch";
+				return null;
 			case "show": Show(); return null;
 			case "prefs":
 				foreach (var pair in PlayerPrefs.All()) Console.WriteLine(Line(pair));

@@ -145,7 +145,7 @@ DemoPlayerInst = Instantiate(DemoPlayer, PlayerInstPos, Quaternion.identity);
                 // with that suffix added.
                 if (SetPatterns[i].name + "(Clone)" == PlayerPrefs.GetString("ObjName"))
                 {
-                    if (PlayerPrefs.GetString("ObjName") == "Set 13" || PlayerPrefs.GetString("ObjName") == "Set 11" || PlayerPrefs.GetString("ObjName") == null)
+                    if (PlayerPrefs.GetString("ObjName") == "Set 13(Clone)" || PlayerPrefs.GetString("ObjName") == "Set 11(Clone)" || PlayerPrefs.GetString("ObjName") == null)
                     {
                         PlayerPrefs.SetString("ObjName" , "Set 12");
                         Instantiate(SetPatterns[i]);
@@ -158,11 +158,11 @@ DemoPlayerInst = Instantiate(DemoPlayer, PlayerInstPos, Quaternion.identity);
                 }
                 else
                 {
-                    PlayerPrefs.SetString("ObjName" , "Set 12");
 
                     if(PlayerPrefs.GetString("ObjName") == "Set 0 Tutorial(Clone)")
                     {
                             Instantiate(TutorialSet);
+                            x = true;
                             break;
                     }
 

@@ -1520,9 +1520,9 @@ public class HUD : MonoBehaviour
     {
         PlayAudio();
 
-        // In C#, && binds tighter than ||. This condition is therefore true on carrier data
-        // whatever the connected flag is, and on a local network only when the flag is set.
-        if (PlayService_LeftRight.serviceConnected_LeaderboardBtn && Application.internetReachability == NetworkReachability.ReachableViaLocalAreaNetwork || Application.internetReachability == NetworkReachability.ReachableViaCarrierDataNetwork)
+        // Signs in again only when the flag is set and the internet is reachable, on a local
+        // network or on carrier data.
+        if (PlayService_LeftRight.serviceConnected_LeaderboardBtn && (Application.internetReachability == NetworkReachability.ReachableViaLocalAreaNetwork || Application.internetReachability == NetworkReachability.ReachableViaCarrierDataNetwork))
         {
             Debug.Log("abc");
             GooglePlayConnection.Instance.Connect();
@@ -1737,7 +1737,7 @@ public class HUD : MonoBehaviour
             PlayerPrefs.SetInt("Restart", 2);
             PlayerPrefs.SetInt("Score", Score);
             Time.timeScale = 1;
-            _saveMeBut_Click = false;
+            _saveMeBut_Click = true;
             GoPanel_Active = true;
             GoPanel_Active1 = true;
             SceneManager.LoadScene(1);//Load level 1
@@ -1783,7 +1783,7 @@ public class HUD : MonoBehaviour
     void OnRewardedVideoClosed()
     {
         Debug.Log("Rewarded Video");
-        SupersonicEvents.onRewardedVideoAdClosedEvent -= OnRewardedVideoClosed;
+        SupersonicEvents.onRewardedVideoAdRewardedEvent -= OnRewardedVideoClosed;
         PlayerPrefs.SetInt("CoinCount", PlayerPrefs.GetInt("CoinCount") + 20);
     }
 
@@ -1791,7 +1791,8 @@ public class HUD : MonoBehaviour
     {
         if (Supersonic.Agent.isRewardedVideoAvailable())
         {
-            SupersonicEvents.onRewardedVideoAdClosedEvent += OnRewardedVideoClosed;
+            SupersonicEvents.onRewardedVideoAdRewardedEvent -= OnRewardedVideoClosed;
+            SupersonicEvents.onRewardedVideoAdRewardedEvent += OnRewardedVideoClosed;
             Supersonic.Agent.showRewardedVideo();
         }
        
@@ -1808,7 +1809,8 @@ public class HUD : MonoBehaviour
 
           if (Supersonic.Agent.isRewardedVideoAvailable())
           {
-          SupersonicEvents.onRewardedVideoAdClosedEvent += OnRewardedVideoClosed;
+          SupersonicEvents.onRewardedVideoAdRewardedEvent -= OnRewardedVideoClosed;
+          SupersonicEvents.onRewardedVideoAdRewardedEvent += OnRewardedVideoClosed;
           Supersonic.Agent.showRewardedVideo();
           }
         else
@@ -2699,12 +2701,13 @@ public class HUD : MonoBehaviour
         }
     }
     /// <summary>
-    /// The cases here match the raw diamond totals 1, 2, 4, 6 and 8. Any other total shows nothing.
+    /// The cases match the diamond total in whole hundreds, 1, 2, 4, 6 and 8, as the hint
+    /// thresholds of 100 to 800 do. Any other total shows nothing.
     /// </summary>
     void TapImage()
     {
 
-        switch (PlayerPrefs.GetInt("CoinCount"))
+        switch (PlayerPrefs.GetInt("CoinCount") / 100)
         {
             case 1:
                 if (PlayerPrefs.GetInt("Tap_Image_Active1") == 1)
@@ -3086,7 +3089,7 @@ public class HUD : MonoBehaviour
 
                 if (PlayerPrefs.GetInt("Particle_1") == 0)
                 {
-                    Right_Anim.GetComponent<Image>().color = new Color(0f, 255f, 228f, 255f);
+                    Right_Anim.GetComponent<Image>().color = new Color(0f, 1f, 228f / 255f, 1f);
                 }
             }
         }

@@ -31,16 +31,15 @@ public class RandomSetGen : MonoBehaviour {
 	void Start()
 	{
 		Instance = this;
-		// This first block is always overwritten by the next chain, which also matches any
-		// GameTime above 60. In the 10 to 20 and 20 to 30 ranges the minimum stays at the field's
-		// previous value.
+		// Above 60 the widest range is used; below that the chain picks one. In the 10 to 20 and
+		// 20 to 30 ranges the minimum stays at the field's previous value.
 		if (GamePlay.gamePlay.GameTime > 60) {
 			miniSetRange = 3;
 			maxSetRange = 14;
 
 		}
 
-		if (GamePlay.gamePlay.GameTime > 50) {
+		else if (GamePlay.gamePlay.GameTime > 50) {
 			miniSetRange = 10;
 			maxSetRange = 13;
 		} else if (GamePlay.gamePlay.GameTime > 40) {

@@ -85,7 +85,8 @@ public class PauseTests : GameTest
 	public void SaveMeContinuesWithTheScoreAndTakesADoublingCostUpTo32()
 	{
 		Run(("CoinCount", 100));
-		Do("enter Corner", "key RightArrow");
+		string section = Object.FindObjectsOfType<RandomSetGen>()[0].name;
+		Do("enter " + section, "enter Corner", "key RightArrow");
 		GameOver();
 		Do("click SaveMeButton", "wait 0.1");
 		Assert.Equal(99, Pref("CoinCount"));
@@ -93,10 +94,17 @@ public class PauseTests : GameTest
 		Assert.True(Hud.HudCanvas.activeSelf);
 		Assert.Equal(2, Pref("CoinCost"));
 		Assert.Equal("Player(Clone)", Player.player.name);
+		Assert.Equal(section, Assert.Single(Object.FindObjectsOfType<RandomSetGen>()).name);
+		Assert.True(Hud._goPanel.activeSelf);
+		Assert.Equal(0f, Time.timeScale);
+		Do("click play321.GameStart");
+		Assert.Equal(1f, Time.timeScale);
 
 		PlayerPrefs.SetInt("CoinCost", 16);
+		PlayerPrefs.SetString("ObjName", "Set 0 Tutorial(Clone)");
 		GameOver();
 		Do("click SaveMeButton", "wait 0.1");
+		Assert.Equal("Set 0 Tutorial(Clone)", Assert.Single(Object.FindObjectsOfType<RandomSetGen>()).name);
 		Assert.Equal(83, Pref("CoinCount"));
 		Assert.Equal(32, Pref("CoinCost"));
 		GameOver();

@@ -40,7 +40,9 @@ public class ServiceTests : GameTest
 	public void AWatchedVideoAddsTwentyDiamondsAndOfflineSaysSo()
 	{
 		Launch(("CoinCount", 5));
-		Do("click BuyButton", "click IAP_WatchVideo");
+		Do("click BuyButton", "video close", "click IAP_WatchVideo");
+		Assert.Equal(5, Pref("CoinCount"));
+		Do("video watch", "click IAP_WatchVideo");
 		Assert.Equal(25, Pref("CoinCount"));
 		Do("net off", "click IAP_WatchVideo");
 		Assert.Equal(25, Pref("CoinCount"));

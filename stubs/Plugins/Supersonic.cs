@@ -1,12 +1,15 @@
 // A plain stand-in for the Supersonic ad SDK: an ad is ready only while the internet is
 // reachable (an interstitial only once loaded; init loads the first); showing one prints it and
-// closes it at once.
+// closes it at once, a rewarded video with its reward only when the player watches it to the end.
 using System;
 using UnityEngine;
 
 public class Supersonic : SA.Pattern.Singleton<Supersonic>
 {
 	public static Supersonic Agent { get { return Instance; } }
+
+	// Whether the player watches the next rewarded videos to the end, as the host or a test set it.
+	public static bool WatchesToEnd = true;
 
 	bool _interstitialLoaded;
 
@@ -69,8 +72,9 @@ public class Supersonic : SA.Pattern.Singleton<Supersonic>
 	{
 		if (!isRewardedVideoAvailable())
 			return;
-		Debug.Log("Supersonic: rewarded video shown and closed");
-		SupersonicEvents.RaiseRewardedVideoAdClosed();
+		Debug.Log("Supersonic: rewarded video shown and " + (WatchesToEnd ? "watched" : "closed early"));
+		if (WatchesToEnd)
+			SupersonicEvents.RaiseRewardedVideoAdRewarded();
 	}
 
 	public void onPause()
@@ -87,7 +91,7 @@ public class Supersonic : SA.Pattern.Singleton<Supersonic>
 public static class SupersonicEvents
 {
 	public static event Action onInterstitialCloseEvent;
-	public static event Action onRewardedVideoAdClosedEvent;
+	public static event Action onRewardedVideoAdRewardedEvent;
 
 	internal static void RaiseInterstitialClose()
 	{
@@ -95,9 +99,9 @@ public static class SupersonicEvents
 			onInterstitialCloseEvent();
 	}
 
-	internal static void RaiseRewardedVideoAdClosed()
+	internal static void RaiseRewardedVideoAdRewarded()
 	{
-		if (onRewardedVideoAdClosedEvent != null)
-			onRewardedVideoAdClosedEvent();
+		if (onRewardedVideoAdRewardedEvent != null)
+			onRewardedVideoAdRewardedEvent();
 	}
 }
