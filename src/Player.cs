@@ -1,4 +1,4 @@
-using TORVONO;
+using KHD;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -473,14 +473,14 @@ public class Player : MonoBehaviour {
 					/////////////////////////////////////////////////
 					if (swipeValue > 0)
 					{
-						TORVONO.FlurryAnalytics.Instance.LogEvent ("Swipe Up");
+						KHD.FlurryAnalytics.Instance.LogEvent ("Swipe Up");
 					}
 					/////////////////////////////////////////////////  
 					//DOWN SWIPE  
 					/////////////////////////////////////////////////	
 					else if (swipeValue < 0)
 					{
-						TORVONO.FlurryAnalytics.Instance.LogEvent ("Swipe Down");
+						KHD.FlurryAnalytics.Instance.LogEvent ("Swipe Down");
 					}
 				}
 			}

@@ -1,5 +1,4 @@
-// A plain stand-in for the Flurry analytics SDK: logging an event prints it. The game reaches it
-// as KHD.FlurryAnalytics and as TORVONO.FlurryAnalytics; both are this one.
+// A plain stand-in for the Flurry analytics SDK: logging an event prints it.
 using UnityEngine;
 
 namespace KHD
@@ -12,12 +11,5 @@ namespace KHD
 		{
 			Debug.Log("Flurry event: " + eventName);
 		}
-	}
-}
-
-namespace TORVONO
-{
-	public class FlurryAnalytics : KHD.FlurryAnalytics
-	{
 	}
 }
