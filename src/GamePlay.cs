@@ -182,12 +182,12 @@ DemoPlayerInst = Instantiate(DemoPlayer, PlayerInstPos, Quaternion.identity);
         }
         else if (PlayerPrefs.GetInt("Restart") == 0 && PlayerPrefs.GetInt("Tutorial") >= 1)
         {
-            GameObject Level4 = Instantiate(SetPatterns[SetPatternNumber]);
+            Instantiate(SetPatterns[SetPatternNumber]);
             HUD.hud.NextUserLBDetails(true);
         }
         else if (PlayerPrefs.GetInt("Restart") == 1 && PlayerPrefs.GetInt("Tutorial") >= 1)    //Normal
         {
-            GameObject ContinueX = Instantiate(SetPatterns[SetPatternNumber]);
+            Instantiate(SetPatterns[SetPatternNumber]);
             HUD.hud.NextUserLBDetails(true);
         }
         else if (PlayerPrefs.GetInt("Restart") == 0 && PlayerPrefs.GetInt("Tutorial") < 1)   //first tutorial for new user

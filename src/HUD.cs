@@ -276,7 +276,7 @@ public class HUD : MonoBehaviour
         R_Anim.SetActive(false);
 
         
-        _Congrats_Img.GetComponent<Image>().enabled = false;
+        _Congrats_Img.enabled = false;
 
         _Insuff_Bg.enabled = false;
     }
@@ -1429,7 +1429,7 @@ public class HUD : MonoBehaviour
             gamePlayStarted = false;
         }
 
-        ((Player.player).transform.GetChild(4)).gameObject.GetComponent<ParticleSystem>().startColor = PlayerRendColor[RandomTex];
+        Player.player.transform.GetChild(4).gameObject.GetComponent<ParticleSystem>().startColor = PlayerRendColor[RandomTex];
 
         exitAppear = false;
 
@@ -1570,7 +1570,7 @@ public class HUD : MonoBehaviour
         _GameOver_Panel_Activate = true;
         Paused();//Call Paused Method
 
-        ((Player.player.playerObj).GetComponent<Player>()).enabled = false;
+        Player.player.playerObj.GetComponent<Player>().enabled = false;
         GoPanel_Active1 = true;
     }
 
@@ -1630,7 +1630,7 @@ public class HUD : MonoBehaviour
     /// </summary>
     void PlayerscriptEnable()
     {
-        ((Player.player.playerObj).GetComponent<Player>()).enabled = true;
+        Player.player.playerObj.GetComponent<Player>().enabled = true;
 
         GoPanel_Active = false;
         PlayerPrefs.SetInt("swipeplayer", 0);
@@ -1901,7 +1901,7 @@ public class HUD : MonoBehaviour
                 // not unlocked with diamonds.
                 if(PlayerPrefs.GetInt("congrats1") == 0 && PlayerPrefs.GetInt("diamondworld_1")==0)
                 {
-                    _Congrats_Img.GetComponent<Image>().enabled = true;
+                    _Congrats_Img.enabled = true;
                     PlayerPrefs.SetInt("congrats1", 1);
                 }
 
@@ -1924,7 +1924,7 @@ public class HUD : MonoBehaviour
 
                 if (PlayerPrefs.GetInt("congrats2") == 0 && PlayerPrefs.GetInt("diamondworld_2") == 0)
                 {
-                    _Congrats_Img.GetComponent<Image>().enabled = true;
+                    _Congrats_Img.enabled = true;
                     PlayerPrefs.SetInt("congrats2", 1);
                 }
 
@@ -1947,7 +1947,7 @@ public class HUD : MonoBehaviour
 
                 if (PlayerPrefs.GetInt("congrats3") == 0 && PlayerPrefs.GetInt("diamondworld_3") == 0)
                 {
-                    _Congrats_Img.GetComponent<Image>().enabled = true;
+                    _Congrats_Img.enabled = true;
                     PlayerPrefs.SetInt("congrats3", 1);
                 }
 
@@ -1967,7 +1967,7 @@ public class HUD : MonoBehaviour
 
                 if (PlayerPrefs.GetInt("congrats4") == 0 && PlayerPrefs.GetInt("diamondworld_4") == 0)
                 {
-                    _Congrats_Img.GetComponent<Image>().enabled = true;
+                    _Congrats_Img.enabled = true;
                     PlayerPrefs.SetInt("congrats4", 1);
                 }
 
@@ -1988,7 +1988,7 @@ public class HUD : MonoBehaviour
 
                 if (PlayerPrefs.GetInt("congrats5") == 0 && PlayerPrefs.GetInt("diamondworld_5") == 0)
                 {
-                    _Congrats_Img.GetComponent<Image>().enabled = true;
+                    _Congrats_Img.enabled = true;
                     PlayerPrefs.SetInt("congrats5", 1);
                 }
 
@@ -2849,7 +2849,7 @@ public class HUD : MonoBehaviour
         }
 
 
-        ((Player.player.playerObj).GetComponent<Player>()).enabled = false;
+        Player.player.playerObj.GetComponent<Player>().enabled = false;
 
         //Rate Us
         if(PlayerPrefs.GetInt("rateuscount") >= 10 && PlayerPrefs.GetInt("RateMe") == 0)
@@ -3040,48 +3040,48 @@ public class HUD : MonoBehaviour
                         Left_Anim.GetComponent<Image>().color = new Color(0f, 1f, 1f, 1f);
                         Right_Anim.GetComponent<Image>().color = new Color(0f, 1f, 1f, 1f);
                         R_Anim.GetComponent<Image>().color = new Color(0f, 1f, 1f, 1f);
-                        scoreText_Unlock.GetComponent<Text>().color = new Color(0f, 1f, 1f, 1f);
-                        diamondText_Unlock.GetComponent<Text>().color = new Color(0f, 1f, 1f, 1f);
+                        scoreText_Unlock.color = new Color(0f, 1f, 1f, 1f);
+                        diamondText_Unlock.color = new Color(0f, 1f, 1f, 1f);
                         WorldsBgChange.Instance.SwitchWorldsBgColor(0);
                         break;
                     case 1:
                         Left_Anim.GetComponent<Image>().color = new Color(0.28f, 1f, 0f, 1f);
                         Right_Anim.GetComponent<Image>().color = new Color(0.28f, 1f, 0f, 1f);
                         R_Anim.GetComponent<Image>().color = new Color(0.28f, 1f, 0f, 1f);
-                        scoreText_Unlock.GetComponent<Text>().color = new Color(0.28f, 1f, 0f, 1f);
-                        diamondText_Unlock.GetComponent<Text>().color = new Color(0.28f, 1f, 0f, 1f);
+                        scoreText_Unlock.color = new Color(0.28f, 1f, 0f, 1f);
+                        diamondText_Unlock.color = new Color(0.28f, 1f, 0f, 1f);
                         WorldsBgChange.Instance.SwitchWorldsBgColor(1);
                         break;
                     case 2:
                         Left_Anim.GetComponent<Image>().color = new Color(1f, 0.92f, 0.23f, 1f);
                         Right_Anim.GetComponent<Image>().color = new Color(1f, 0.92f, 0.23f, 1f);
                         R_Anim.GetComponent<Image>().color = new Color(1f, 0.92f, 0.23f, 1f);
-                        scoreText_Unlock.GetComponent<Text>().color = new Color(1f, 0.92f, 0.23f, 1f);
-                        diamondText_Unlock.GetComponent<Text>().color = new Color(1f, 0.92f, 0.23f, 1f);
+                        scoreText_Unlock.color = new Color(1f, 0.92f, 0.23f, 1f);
+                        diamondText_Unlock.color = new Color(1f, 0.92f, 0.23f, 1f);
                         WorldsBgChange.Instance.SwitchWorldsBgColor(2);
                         break;
                     case 3:
                         Left_Anim.GetComponent<Image>().color = new Color(1f, 0.32f, 0.32f, 1f);
                         Right_Anim.GetComponent<Image>().color = new Color(1f, 0.32f, 0.32f, 1f);
                         R_Anim.GetComponent<Image>().color = new Color(1f, 0.32f, 0.32f, 1f);
-                        scoreText_Unlock.GetComponent<Text>().color = new Color(1f, 0.32f, 0.32f, 1f);
-                        diamondText_Unlock.GetComponent<Text>().color = new Color(1f, 0.32f, 0.32f, 1f);
+                        scoreText_Unlock.color = new Color(1f, 0.32f, 0.32f, 1f);
+                        diamondText_Unlock.color = new Color(1f, 0.32f, 0.32f, 1f);
                         WorldsBgChange.Instance.SwitchWorldsBgColor(3);
                         break;
                     case 4:
                         Left_Anim.GetComponent<Image>().color = new Color(0f, 0.6f, 0.99f, 1f);
                         Right_Anim.GetComponent<Image>().color = new Color(0f, 0.6f, 0.99f, 1f);
                         R_Anim.GetComponent<Image>().color = new Color(0f, 0.6f, 0.99f, 1f);
-                        scoreText_Unlock.GetComponent<Text>().color = new Color(0f, 0.6f, 0.99f, 1f);
-                        diamondText_Unlock.GetComponent<Text>().color = new Color(0f, 0.6f, 0.99f, 1f);
+                        scoreText_Unlock.color = new Color(0f, 0.6f, 0.99f, 1f);
+                        diamondText_Unlock.color = new Color(0f, 0.6f, 0.99f, 1f);
                         WorldsBgChange.Instance.SwitchWorldsBgColor(4);
                         break;
                     case 5:
                         Left_Anim.GetComponent<Image>().color = new Color(1f, 0.5f, 1f, 1f);
                         Right_Anim.GetComponent<Image>().color = new Color(1f, 0.5f, 1f, 1f);
                         R_Anim.GetComponent<Image>().color = new Color(1f, 0.5f, 1f, 1f);
-                        scoreText_Unlock.GetComponent<Text>().color = new Color(1f, 0.5f, 1f, 1f);
-                        diamondText_Unlock.GetComponent<Text>().color = new Color(1f, 0.5f, 1f, 1f);
+                        scoreText_Unlock.color = new Color(1f, 0.5f, 1f, 1f);
+                        diamondText_Unlock.color = new Color(1f, 0.5f, 1f, 1f);
                         WorldsBgChange.Instance.SwitchWorldsBgColor(5);
                         break;
                 }
@@ -3172,8 +3172,8 @@ public class HUD : MonoBehaviour
                     Left_Anim.GetComponent<Image>().color = new Color(0f, 1f, 1f, 1f);
                     Right_Anim.GetComponent<Image>().color = new Color(0f, 1f, 1f, 1f);
                     R_Anim.GetComponent<Image>().color = new Color(0f, 1f, 1f, 1f);
-                    scoreText_Unlock.GetComponent<Text>().color = new Color(0f, 1f, 1f, 1f);
-                    diamondText_Unlock.GetComponent<Text>().color = new Color(0f, 1f, 1f, 1f);
+                    scoreText_Unlock.color = new Color(0f, 1f, 1f, 1f);
+                    diamondText_Unlock.color = new Color(0f, 1f, 1f, 1f);
 
                     WorldsBgChange.Instance.SwitchWorldsBgColor(0);
                     break;
@@ -3181,8 +3181,8 @@ public class HUD : MonoBehaviour
                     Left_Anim.GetComponent<Image>().color = new Color(0.28f, 1f, 0f, 1f);
                     Right_Anim.GetComponent<Image>().color = new Color(0.28f, 1f, 0f, 1f);
                     R_Anim.GetComponent<Image>().color = new Color(0.28f, 1f, 0f, 1f);
-                    scoreText_Unlock.GetComponent<Text>().color = new Color(0.28f, 1f, 0f, 1f);
-                    diamondText_Unlock.GetComponent<Text>().color = new Color(0.28f, 1f, 0f, 1f);
+                    scoreText_Unlock.color = new Color(0.28f, 1f, 0f, 1f);
+                    diamondText_Unlock.color = new Color(0.28f, 1f, 0f, 1f);
 
                     WorldsBgChange.Instance.SwitchWorldsBgColor(1);
                     break;
@@ -3190,8 +3190,8 @@ public class HUD : MonoBehaviour
                     Left_Anim.GetComponent<Image>().color = new Color(1f, 0.92f, 0.23f, 1f);
                     Right_Anim.GetComponent<Image>().color = new Color(1f, 0.92f, 0.23f, 1f);
                     R_Anim.GetComponent<Image>().color = new Color(1f, 0.92f, 0.23f, 1f);
-                    scoreText_Unlock.GetComponent<Text>().color = new Color(1f, 0.92f, 0.23f, 1f);
-                    diamondText_Unlock.GetComponent<Text>().color = new Color(1f, 0.92f, 0.23f, 1f);
+                    scoreText_Unlock.color = new Color(1f, 0.92f, 0.23f, 1f);
+                    diamondText_Unlock.color = new Color(1f, 0.92f, 0.23f, 1f);
 
                     WorldsBgChange.Instance.SwitchWorldsBgColor(2);
                     break;
@@ -3199,8 +3199,8 @@ public class HUD : MonoBehaviour
                     Left_Anim.GetComponent<Image>().color = new Color(1f, 0.32f, 0.32f, 1f);
                     Right_Anim.GetComponent<Image>().color = new Color(1f, 0.32f, 0.32f, 1f);
                     R_Anim.GetComponent<Image>().color = new Color(1f, 0.32f, 0.32f, 1f);
-                    scoreText_Unlock.GetComponent<Text>().color = new Color(1f, 0.32f, 0.32f, 1f);
-                    diamondText_Unlock.GetComponent<Text>().color = new Color(1f, 0.32f, 0.32f, 1f);
+                    scoreText_Unlock.color = new Color(1f, 0.32f, 0.32f, 1f);
+                    diamondText_Unlock.color = new Color(1f, 0.32f, 0.32f, 1f);
 
                     WorldsBgChange.Instance.SwitchWorldsBgColor(3);
                     break;
@@ -3208,8 +3208,8 @@ public class HUD : MonoBehaviour
                     Left_Anim.GetComponent<Image>().color = new Color(0f, 0.6f, 0.99f, 1f);
                     Right_Anim.GetComponent<Image>().color = new Color(0f, 0.6f, 0.99f, 1f);
                     R_Anim.GetComponent<Image>().color = new Color(0f, 0.6f, 0.99f, 1f);
-                    scoreText_Unlock.GetComponent<Text>().color = new Color(0f, 0.6f, 0.99f, 1f);
-                    diamondText_Unlock.GetComponent<Text>().color = new Color(0f, 0.6f, 0.99f, 1f);
+                    scoreText_Unlock.color = new Color(0f, 0.6f, 0.99f, 1f);
+                    diamondText_Unlock.color = new Color(0f, 0.6f, 0.99f, 1f);
 
                     WorldsBgChange.Instance.SwitchWorldsBgColor(4);
                     break;
@@ -3217,8 +3217,8 @@ public class HUD : MonoBehaviour
                     Left_Anim.GetComponent<Image>().color = new Color(1f, 0.5f, 1f, 1f);
                     Right_Anim.GetComponent<Image>().color = new Color(1f, 0.5f, 1f, 1f);
                     R_Anim.GetComponent<Image>().color = new Color(1f, 0.5f, 1f, 1f);
-                    scoreText_Unlock.GetComponent<Text>().color = new Color(1f, 0.5f, 1f, 1f);
-                    diamondText_Unlock.GetComponent<Text>().color = new Color(1f, 0.5f, 1f, 1f);
+                    scoreText_Unlock.color = new Color(1f, 0.5f, 1f, 1f);
+                    diamondText_Unlock.color = new Color(1f, 0.5f, 1f, 1f);
 
                     WorldsBgChange.Instance.SwitchWorldsBgColor(5);
                     break;

@@ -514,7 +514,7 @@ public class Player : MonoBehaviour {
 			MoveSpeed = 1;
 			// The script disables itself here, so Update stops. After this point no input or
 			// forward movement is handled.
-			GetComponent<Player>().enabled = false;
+			enabled = false;
 			GamePlay.gamePlay.SpeedReduceColliderObj.GetComponent<BoxCollider> ().enabled = false;
 			HUD.hud._pauseBtn.SetActive (false);
 		}
@@ -524,7 +524,7 @@ public class Player : MonoBehaviour {
 			GamePlay.gamePlay.Gameover_Canvas_ColliderObj.GetComponent<BoxCollider> ().enabled = false;
 			Camera.main.GetComponent<CameraFollow>().enabled = false;
 			HUD.hud.ShowCanvas (true, false, false, false, false, true, false);
-			HUD.hud._gameoverBuyCoins.text = PlayerPrefs.GetString ("2kdiamonds").ToString();
+			HUD.hud._gameoverBuyCoins.text = PlayerPrefs.GetString ("2kdiamonds");
 
 			// Shows the larger of CurrentLBScore and HighScore. When they are equal, HighScore is
 			// shown.
@@ -597,7 +597,7 @@ public class Player : MonoBehaviour {
 	{
 		if (collider.gameObject.CompareTag("Block"))
 		{
-			ColliderPosition = collider.gameObject.GetComponent<Transform>().transform.position;
+			ColliderPosition = collider.transform.position;
 		}
 
 		if (collider.gameObject.CompareTag("TutorialColliderLeft"))

@@ -80,7 +80,7 @@ public class RandomSetGen : MonoBehaviour {
 		case 0:
 			break;
 		case 1:
-			GameObject setInst = (GameObject)Instantiate(Set[SetNumber], Position[PositionNumber].transform.position,Position[PositionNumber].transform.rotation);
+			GameObject setInst = Instantiate(Set[SetNumber], Position[PositionNumber].transform.position,Position[PositionNumber].transform.rotation);
 			setInst.SetActive(true);
 			State = 0;
 			break;
