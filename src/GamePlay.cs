@@ -30,7 +30,7 @@ public class GamePlay : MonoBehaviour
 
     public static GamePlay gamePlay;
 
-    bool x;
+    bool continueSetBuilt;
 
     public float GameTime;
 
@@ -136,7 +136,7 @@ DemoPlayerInst = Instantiate(DemoPlayer, PlayerInstPos, Quaternion.identity);
 
         PlayerInst = Instantiate(PlayerObj,PlayerInstPos, Quaternion.identity);
 
-        x = false;
+        continueSetBuilt = false;
         if (PlayerPrefs.GetInt("Restart") == 2 && PlayerPrefs.GetInt("Tutorial") >= 1)//after tut continue
         {
             for (int i = 0; i < SetPatterns.Length; i++)
@@ -149,11 +149,11 @@ DemoPlayerInst = Instantiate(DemoPlayer, PlayerInstPos, Quaternion.identity);
                     {
                         PlayerPrefs.SetString("ObjName" , "Set 12");
                         Instantiate(SetPatterns[i]);
-                        x = true;
+                        continueSetBuilt = true;
                         break;
                     }
                     Instantiate(SetPatterns[i]);
-                    x = true;
+                    continueSetBuilt = true;
                     break;
                 }
                 else
@@ -162,7 +162,7 @@ DemoPlayerInst = Instantiate(DemoPlayer, PlayerInstPos, Quaternion.identity);
                     if(PlayerPrefs.GetString("ObjName") == "Set 0 Tutorial(Clone)")
                     {
                             Instantiate(TutorialSet);
-                            x = true;
+                            continueSetBuilt = true;
                             break;
                     }
 
@@ -170,7 +170,7 @@ DemoPlayerInst = Instantiate(DemoPlayer, PlayerInstPos, Quaternion.identity);
                 }
             // No saved layout matched, so the round falls back to SetPatterns[4]. The array then
             // needs at least 5 entries.
-            if (!x)
+            if (!continueSetBuilt)
             {
                 Instantiate(SetPatterns[4]);
             }

@@ -123,7 +123,7 @@ public class HUD : MonoBehaviour
     GameObject playerObj;
     Player player;
 
-    int p;
+    int textureNo;
 
     public Color StartColor;
     public Color EndColor;
@@ -453,12 +453,12 @@ public class HUD : MonoBehaviour
             // longer grows.
             if (PlayerPrefs.GetInt("CoinCost") > 0 && PlayerPrefs.GetInt("CoinCost") < 32)
             {
-                int A = PlayerPrefs.GetInt("CoinCost");
-                CoinCost = A;
+                int cost = PlayerPrefs.GetInt("CoinCost");
+                CoinCost = cost;
 
-                A = A + CoinCost;
+                cost = cost + CoinCost;
 
-                PlayerPrefs.SetInt("CoinCost", A);
+                PlayerPrefs.SetInt("CoinCost", cost);
                 
                 CoinCost = PlayerPrefs.GetInt("CoinCost");
                 CoinCostText.text = "" + PlayerPrefs.GetInt("CoinCost");
@@ -1411,7 +1411,7 @@ public class HUD : MonoBehaviour
         gamePlayStarted = true;
 
         PlayerPrefs.SetInt("TextureNo", PlayerPrefs.GetInt("TextureNo"));
-        p = PlayerPrefs.GetInt("TextureNo");
+        textureNo = PlayerPrefs.GetInt("TextureNo");
 
         
         Block_texture();
@@ -1439,27 +1439,27 @@ public class HUD : MonoBehaviour
     }
 
     /// <summary>
-    /// This writes TextureNo back with the value already read into p. World 5 has no case and is
+    /// This writes TextureNo back with the value already read into textureNo. World 5 has no case and is
     /// left as it is.
     /// </summary>
     void Block_texture()
     {
-        switch (p)
+        switch (textureNo)
         {
             case 0:
-                PlayerPrefs.SetInt("TextureNo", p);
+                PlayerPrefs.SetInt("TextureNo", textureNo);
                 break;
             case 1:
-                PlayerPrefs.SetInt("TextureNo", p);
+                PlayerPrefs.SetInt("TextureNo", textureNo);
                 break;
             case 2:
-                PlayerPrefs.SetInt("TextureNo", p);
+                PlayerPrefs.SetInt("TextureNo", textureNo);
                 break;
             case 3:
-                PlayerPrefs.SetInt("TextureNo", p);
+                PlayerPrefs.SetInt("TextureNo", textureNo);
                 break;
             case 4:
-                PlayerPrefs.SetInt("TextureNo", p);
+                PlayerPrefs.SetInt("TextureNo", textureNo);
                 break;
         }
     }
@@ -1780,10 +1780,10 @@ public class HUD : MonoBehaviour
     }
 
     //Rewarded Video
-    void OnRewardedVideoClosed()
+    void OnRewardedVideoRewarded()
     {
         Debug.Log("Rewarded Video");
-        SupersonicEvents.onRewardedVideoAdRewardedEvent -= OnRewardedVideoClosed;
+        SupersonicEvents.onRewardedVideoAdRewardedEvent -= OnRewardedVideoRewarded;
         PlayerPrefs.SetInt("CoinCount", PlayerPrefs.GetInt("CoinCount") + 20);
     }
 
@@ -1791,8 +1791,8 @@ public class HUD : MonoBehaviour
     {
         if (Supersonic.Agent.isRewardedVideoAvailable())
         {
-            SupersonicEvents.onRewardedVideoAdRewardedEvent -= OnRewardedVideoClosed;
-            SupersonicEvents.onRewardedVideoAdRewardedEvent += OnRewardedVideoClosed;
+            SupersonicEvents.onRewardedVideoAdRewardedEvent -= OnRewardedVideoRewarded;
+            SupersonicEvents.onRewardedVideoAdRewardedEvent += OnRewardedVideoRewarded;
             Supersonic.Agent.showRewardedVideo();
         }
        
@@ -1809,8 +1809,8 @@ public class HUD : MonoBehaviour
 
           if (Supersonic.Agent.isRewardedVideoAvailable())
           {
-          SupersonicEvents.onRewardedVideoAdRewardedEvent -= OnRewardedVideoClosed;
-          SupersonicEvents.onRewardedVideoAdRewardedEvent += OnRewardedVideoClosed;
+          SupersonicEvents.onRewardedVideoAdRewardedEvent -= OnRewardedVideoRewarded;
+          SupersonicEvents.onRewardedVideoAdRewardedEvent += OnRewardedVideoRewarded;
           Supersonic.Agent.showRewardedVideo();
           }
         else
